@@ -197,7 +197,7 @@ public enum ammatit
 public enum animTilat
 {
 	/// <summary>
-	/// eiAnim makes OnMousePohjassa skip fetching its SpriteRenderer.
+	/// eiAnim gives a button no pressed look.
 	/// </summary>
 	eiAnim = 0,
 	tummennus = 1,

@@ -26,11 +26,8 @@ public class OnMousePohjassa : MonoBehaviour {
     public virtual void Init() {
 		pc = (PeliController)GameObject.Find("PeliController").GetComponent(typeof(PeliController));
 		nimi = gameObject.name;
-		if (animTila != animTilat.eiAnim) {
-			// Sprite renderer is fetched only when animated; AsetaPaalla uses it regardless.
-			sRend = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
-			alkuVari = sRend.color;
-		}
+		sRend = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+		alkuVari = sRend.color;
 		inited = true;
 	}
 	

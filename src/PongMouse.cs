@@ -4,17 +4,17 @@ using UnityEngine;
 public class PongMouse : MonoBehaviour {
 	public bool oikeaNappi;
 	public Pong pong;
-	public OnMouse vasOnMouse;
-	public OnMouse oikOnMouse;
+	public OnMousePohjassa vasOnMouse;
+	public OnMousePohjassa oikOnMouse;
 	
 	private int liikkuu = 0;
 
     public virtual void Awake() {
 		if (oikeaNappi) return;
 		
-		vasOnMouse = (OnMouse)GetComponent(typeof(OnMouse));
+		vasOnMouse = (OnMousePohjassa)GetComponent(typeof(OnMousePohjassa));
 		// Found by name, so the scene must contain an object called OikeaPongNappi.
-		oikOnMouse = (OnMouse)GameObject.Find("OikeaPongNappi").GetComponent(typeof(OnMouse));
+		oikOnMouse = (OnMousePohjassa)GameObject.Find("OikeaPongNappi").GetComponent(typeof(OnMousePohjassa));
 	}
 
     public virtual void Update() {
