@@ -129,8 +129,10 @@ public static class Esimerkki
 		Engine.Step();
 		PongKuula kuula = Hae<PongKuula>("Kuula");
 		bool loppui = kuula.peliAlkanut && kuula.yNopeus == 0;
-		int putki = PlayerPrefs.GetInt("PongHaviotPutkeen", 0);
-		if (loppui && !piste) Console.WriteLine("point: " + (putki == 0 ? "win" : "loss") + ", losing streak " + putki);
+		if (loppui && !piste) {
+			int putki = PlayerPrefs.GetInt("PongHaviotPutkeen", 0);
+			Console.WriteLine("point: " + (putki == 0 ? "win" : "loss") + ", losing streak " + putki);
+		}
 		piste = loppui;
 	}
 

@@ -21,15 +21,17 @@ namespace UnityEngine
 		public Vector2 size = new Vector2(1, 1);
 		public Vector2 offset;
 
+		Vector2 center => (Vector2)transform.position + offset;
+
 		public bool Contains(Vector2 point)
 		{
-			Vector2 c = (Vector2)transform.position + offset;
+			Vector2 c = center;
 			return Math.Abs(point.x - c.x) <= size.x / 2 && Math.Abs(point.y - c.y) <= size.y / 2;
 		}
 
 		public bool Overlaps(BoxCollider2D other)
 		{
-			Vector2 c = (Vector2)transform.position + offset, d = (Vector2)other.transform.position + other.offset;
+			Vector2 c = center, d = other.center;
 			return Math.Abs(c.x - d.x) < (size.x + other.size.x) / 2 && Math.Abs(c.y - d.y) < (size.y + other.size.y) / 2;
 		}
 	}
