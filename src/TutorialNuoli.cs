@@ -16,8 +16,10 @@ public class TutorialNuoli : MonoBehaviour {
 	}
 
     public virtual void AloitaVilkutus(bool fadetaan) {
-		// Clearing animpaalla ends any running fade so the arrow stays fully visible again.
+		// Clearing animpaalla ends any running fade and CancelInvoke drops a pending one, so the
+		// arrow stays fully visible again.
 		animpaalla = false;
+		CancelInvoke("AloitaFadeOut");
 		Color color = sr.color;
 		float a;
 		color.a = a = 1f;

@@ -67,6 +67,11 @@ namespace UnityEngine
 			invocations.Add(new Invocation { target = target, method = method, due = Time.time + delay, repeat = repeat });
 		}
 
+		internal static void CancelInvoke(MonoBehaviour target, string method)
+		{
+			invocations.RemoveAll(i => i.target == target && i.method == method);
+		}
+
 		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body, string name)
 		{
 			var r = new Routine { owner = owner, body = body, name = name };
@@ -169,6 +174,7 @@ namespace UnityEngine
 	{
 		public void Invoke(string method, float delay) => Engine.Invoke(this, method, delay, 0);
 		public void InvokeRepeating(string method, float delay, float rate) => Engine.Invoke(this, method, delay, rate);
+		public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
 		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine, null);
 		public void StartCoroutine(string method) => Engine.StartRoutine(this, (IEnumerator)Engine.Send(this, method), method);
 		public void StopCoroutine(string method) => Engine.StopRoutines(this, method);
