@@ -24,9 +24,9 @@ public class OnMousePohjassa : MonoBehaviour {
 	}
 
     public virtual void Init() {
-		pc = (PeliController)GameObject.Find("PeliController").GetComponent(typeof(PeliController));
+		pc = GameObject.Find("PeliController").GetComponent<PeliController>();
 		nimi = gameObject.name;
-		sRend = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+		sRend = GetComponent<SpriteRenderer>();
 		alkuVari = sRend.color;
 		inited = true;
 	}

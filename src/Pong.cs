@@ -16,7 +16,7 @@ public class Pong : MonoBehaviour {
 	private float vastustajanNopeus = 1f;
 
     public virtual void Awake() {
-		myTransform = (Transform)GetComponent(typeof(Transform));
+		myTransform = GetComponent<Transform>();
 	}
 
     public virtual void Start() {

@@ -12,8 +12,8 @@ public class PongKuula : MonoBehaviour {
 	private Rigidbody2D rig;
 
     public virtual void Awake() {
-		myTransform = (Transform)GetComponent(typeof(Transform));
-		rig = (Rigidbody2D)GetComponent(typeof(Rigidbody2D));
+		myTransform = GetComponent<Transform>();
+		rig = GetComponent<Rigidbody2D>();
 	}
 	
     public virtual void Start() {
@@ -68,9 +68,9 @@ public class PongKuula : MonoBehaviour {
     public virtual void OnTriggerEnter2D(Collider2D tInfo) {
 		if (tInfo.gameObject.name == "Takaraja1" || tInfo.gameObject.name == "Takaraja2") {
 			if (tInfo.gameObject.name == "Takaraja1") {
-				((PeliController)GameObject.Find("PeliController").GetComponent(typeof(PeliController))).LopetaPongWrapper(false);
+				GameObject.Find("PeliController").GetComponent<PeliController>().LopetaPongWrapper(false);
 			} else if (tInfo.gameObject.name == "Takaraja2") {
-				((PeliController)GameObject.Find("PeliController").GetComponent(typeof(PeliController))).LopetaPongWrapper(true);
+				GameObject.Find("PeliController").GetComponent<PeliController>().LopetaPongWrapper(true);
 			}
 			// Zeroing the velocity and centring the ball stop it leaving the bounds again after a
 			// point ends.

@@ -12,9 +12,9 @@ public class PongMouse : MonoBehaviour {
     public virtual void Awake() {
 		if (oikeaNappi) return;
 		
-		vasOnMouse = (OnMousePohjassa)GetComponent(typeof(OnMousePohjassa));
+		vasOnMouse = GetComponent<OnMousePohjassa>();
 		// Found by name, so the scene must contain an object called OikeaPongNappi.
-		oikOnMouse = (OnMousePohjassa)GameObject.Find("OikeaPongNappi").GetComponent(typeof(OnMousePohjassa));
+		oikOnMouse = GameObject.Find("OikeaPongNappi").GetComponent<OnMousePohjassa>();
 	}
 
     public virtual void Update() {

@@ -142,8 +142,7 @@ namespace UnityEngine
 		}
 
 		public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
-		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -158,7 +157,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public string name => gameObject.name;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
+		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 
 	// No parenting: localPosition is the same as position.
