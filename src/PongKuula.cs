@@ -27,9 +27,8 @@ public class PongKuula : MonoBehaviour {
 
     public virtual void FixedUpdate() {
 		if (peliAlkanut) {
-			float deltaTime = Time.fixedDeltaTime;
 			// Speed is applied per physics step so the movement is frame-rate independent.
-			rig.MovePosition(rig.position + ((Vector2)new Vector3(kulma, yNopeus * nopeusKerroin, 0) * deltaTime));
+			rig.MovePosition(rig.position + new Vector2(kulma, yNopeus * nopeusKerroin) * Time.fixedDeltaTime);
 		}
 	}
 

@@ -24,8 +24,7 @@ public class PongMouse : MonoBehaviour {
 			for (int i = 0; i < Input.touchCount; i++) {
 				Touch touch = Input.GetTouch(i);
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
-				RaycastHit hit = new RaycastHit();
-				if (Physics.Raycast(ray, out hit)) {
+				if (Physics.Raycast(ray, out RaycastHit hit)) {
 					string nappi = hit.transform.name;
 					
 					if (nappi == "VasenPongNappi") {

@@ -21,8 +21,7 @@ public class TutorialNuoli : MonoBehaviour {
 		animpaalla = false;
 		CancelInvoke("AloitaFadeOut");
 		Color color = sr.color;
-		float a;
-		color.a = a = 1f;
+		color.a = 1f;
 		sr.color = color;
 		// Fade starts 4 s after being shown.
 		if (fadetaan) Invoke("AloitaFadeOut", 4);
@@ -46,8 +45,7 @@ public class TutorialNuoli : MonoBehaviour {
     public virtual void Siirra(Vector2 uusiPaikka, float uusiRotationZ) {
 		tr.position = uusiPaikka;
 		Quaternion rotation = tr.rotation;
-		Vector3 angles;
-		rotation.eulerAngles = angles = new Vector3(0, 0, uusiRotationZ);
+		rotation.eulerAngles = new Vector3(0, 0, uusiRotationZ);
 		tr.rotation = rotation;
 	}
 
@@ -64,9 +62,8 @@ public class TutorialNuoli : MonoBehaviour {
 		// Fades at 1.5 alpha per second, about 0.67 s from full; stops early if animpaalla is
 		// cleared.
 		while (!(sr.color.a <= 0) && animpaalla) {
-			float a = sr.color.a - Time.deltaTime * 1.5f;
 			Color color = sr.color;
-			color.a = a;
+			color.a -= Time.deltaTime * 1.5f;
 			sr.color = color;
 			
 			yield return new WaitForSeconds(0);
