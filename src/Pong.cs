@@ -73,9 +73,9 @@ public class Pong : MonoBehaviour {
 		while (saaLiikkua) {
 			// Dead band between +0.05 and +0.1 around the ball keeps the paddle from jittering
 			// once it is lined up.
-			if (!(kuula.HaeKuulaX() + xPituus / 2 <= myTransform.localPosition.x + 0.1f)) {
+			if (kuula.HaeKuulaX() + xPituus / 2 > myTransform.localPosition.x + 0.1f) {
 				LiikuOikealle();
-			} else if (!(kuula.HaeKuulaX() + xPituus / 2 >= myTransform.localPosition.x + 0.05f)) {
+			} else if (kuula.HaeKuulaX() + xPituus / 2 < myTransform.localPosition.x + 0.05f) {
 				LiikuVasemmalle();
 			}
 			yield return null;

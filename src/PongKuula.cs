@@ -38,22 +38,22 @@ public class PongKuula : MonoBehaviour {
 			kulma = Random.Range(-3f, 3f);
 			// Each paddle hit adds 0.05 until reaching 2.1, so the multiplier tops out at 2.15
 			// after 23 hits.
-			if (!(nopeusKerroin >= 2.1f)) nopeusKerroin += 0.05f;
+			if (nopeusKerroin < 2.1f) nopeusKerroin += 0.05f;
 			aaniS.Play();
 			
 			// If the ball has passed below the paddle it is pushed 0.05 above it so it cannot
 			// stick or tunnel back.
-			if (!(myTransform.position.y >= cInfo.gameObject.transform.position.y)) {
+			if (myTransform.position.y < cInfo.gameObject.transform.position.y) {
 				float y = cInfo.gameObject.transform.position.y + 0.05f;
 				myTransform.position = new Vector3(myTransform.position.x, y, 0);
 			}
 		} else if (cInfo.gameObject.name == "P2") {
 			yNopeus = -4f;
 			kulma = Random.Range(-3f, 3f);
-			if (!(nopeusKerroin >= 2.1f)) nopeusKerroin += 0.05f;
+			if (nopeusKerroin < 2.1f) nopeusKerroin += 0.05f;
 			aaniS.Play();
 			
-			if (!(myTransform.position.y <= cInfo.gameObject.transform.position.y)) {
+			if (myTransform.position.y > cInfo.gameObject.transform.position.y) {
 				float y = cInfo.gameObject.transform.position.y - 0.05f;
 				myTransform.position = new Vector3(myTransform.position.x, y, 0);
 			}

@@ -61,7 +61,7 @@ public class TutorialNuoli : MonoBehaviour {
 		animpaalla = true;
 		// Fades at 1.5 alpha per second, about 0.67 s from full; stops early if animpaalla is
 		// cleared.
-		while (!(sr.color.a <= 0) && animpaalla) {
+		while (sr.color.a > 0 && animpaalla) {
 			Color color = sr.color;
 			color.a -= Time.deltaTime * 1.5f;
 			sr.color = color;
