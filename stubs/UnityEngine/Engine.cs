@@ -1,6 +1,5 @@
 // Plain stand-in for the Unity engine: objects and components, the frame loop, Invoke, coroutines
 // and messages found by reflection. No drawing, sound or window.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
