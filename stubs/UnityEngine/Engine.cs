@@ -40,7 +40,7 @@ namespace UnityEngine
 			Collide();
 			SendAll("Update");
 			foreach (var i in invocations.ToArray())
-				if (i.due <= Time.time + 1e-4f) {
+				if (invocations.Contains(i) && i.due <= Time.time + 1e-4f) {
 					if (i.repeat > 0) i.due += i.repeat; else invocations.Remove(i);
 					Send(i.target, i.method);
 				}
